@@ -22,7 +22,13 @@ public class IntegerInApps : MonoBehaviour
     }
     void Start()                                                   
     {
-                         
+        GoogleIAB.init(key);
+        GoogleIABManager.purchaseSucceededEvent += purchaseSucessEvent;
+    }
+
+    void OnDestroy()
+    {
+        GoogleIABManager.purchaseSucceededEvent -= purchaseSucessEvent;
     }
 
     public void purchaseSucessEvent(GooglePurchase purchase)

@@ -4,6 +4,7 @@ using System.Text;
 
 
 using UnityEngine;
+using AssemblyCSharp;
 /// <summary>
 /// Win screen. It does nothing unless the level was just completed and not marked as failed.
 /// </summary>

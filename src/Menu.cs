@@ -1,4 +1,5 @@
 using UnityEngine;
+using AssemblyCSharp;
 
 /// <summary>
 /// Main menu controller. Panels are shown and hidden by tweening their viewport position on and off
@@ -102,6 +103,8 @@ public class Menu : MonoBehaviour {
 		}
 	}
 	void LevelComAd(){
+	}
+	void MenuAds(){
 	}
 	/// <summary>
 	/// Every hit test below runs on each click with no else between them, so one tap can act on
