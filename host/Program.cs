@@ -50,7 +50,7 @@ public static class Game
 				{
 					var p = e.transform.position;
 					if (e.color.a > 0 && Shown(e.gameObject))
-						Console.WriteLine($"{e.gameObject.name} ({p.x:0.00}, {p.y:0.00}) {(e as GUIText)?.text ?? (e as GUITexture).texture?.name}");
+						Console.WriteLine($"{e.gameObject.name} ({p.x:0.00}, {p.y:0.00}) {(e as GUIText)?.text ?? (e as GUITexture).texture?.name}".TrimEnd());
 				}
 				break;
 			default:
@@ -110,7 +110,7 @@ public static class Game
 		Tex("Menubg", null, 0, 0, 1280, 720);
 		Obj("Cash", null, 0.2f, 1.5f).AddComponent<GUIText>();
 		var m = menu.Menugroup = Obj("Menugroup", null, 0, 0).transform;
-		Tex("Footerup", m, 0, -1.5f, 1280, 40);
+		Tex("Footerup", m, 0.2f, -1.5f, 192, 40);
 		Tex("Play", m, 0.42f, -1.5f, 224, 112);
 		Tex("Settings", m, 0.05f, -1.5f, 96, 96);
 		Tex("Money", m, 0.02f, -1.5f, 192, 48);

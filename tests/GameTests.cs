@@ -28,7 +28,13 @@ public class GameTests
 		foreach (var command in commands) Game.Command(command);
 	}
 
-	static bool Shown(string name) => Game.Shown(GameObject.Find(name));
+	/// <summary>On screen and not faded out, as the host's screen command lists it.</summary>
+	static bool Shown(string name)
+	{
+		var o = GameObject.Find(name);
+		return Game.Shown(o) && o.GetComponent<GUIElement>().color.a > 0;
+	}
+
 	static string Text(string name) => GameObject.Find(name).guiText.text;
 	static string SelectTexture() => GameObject.Find("Select").guiTexture.texture.name;
 	static void Pay(string sku) => GoogleIABManager.purchaseSucceeded(new GooglePurchase { productId = sku });
