@@ -1,5 +1,6 @@
 using System;
 using System.IO;
+using System.Linq;
 using AssemblyCSharp;
 using UnityEngine;
 using Xunit;
@@ -13,7 +14,7 @@ using Xunit;
 public class GameTests
 {
 	static readonly string[] ToTrainPage = { "wait 4", "tap Play", "wait 2", "tap Level1", "wait 3" };
-	static readonly string[] ToLevel1 = { "wait 4", "tap Play", "wait 2", "tap Level1", "wait 3", "tap Select", "wait 0.2" };
+	static readonly string[] ToLevel1 = ToTrainPage.Concat(new[] { "tap Select", "wait 0.2" }).ToArray();
 
 	public GameTests()
 	{
