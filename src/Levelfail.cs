@@ -12,9 +12,6 @@ public class Levelfail : MonoBehaviour
 	private void Start()
 	{
 		
-		// ADS Control
-		IntegerAdsManager.Instance.ShowPopupAd(GameState.LEVEL_FAIL);
-		
 		// Only marks a failure when the level was not completed, so a finished level still passes
 		// Levelcomplete's check.
 		if(PlayerPrefs.GetString("isLevelCompleted")!="true")

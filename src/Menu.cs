@@ -23,7 +23,7 @@ public class Menu : MonoBehaviour {
 	/// Selected train, kept in 1..5 by the Next and Previous handlers.
 	/// </summary>
 	public static int Trainnumber;
-	public static int Levelnumber;
+	public static int Levelnumber=1;
 	bool ismenu;
 	public static bool isupgrade;
 	/// <summary>
@@ -391,7 +391,7 @@ public class Menu : MonoBehaviour {
 			PlayerPrefs.SetString(gameEnum.Train5unlocked,"false");
 		}
 		if(!PlayerPrefs.HasKey(gameEnum.Money)){
-			PlayerPrefs.SetString(gameEnum.Money,"0");
+			PlayerPrefs.SetInt(gameEnum.Money,0);
 		}
 	}
 	

@@ -1,4 +1,5 @@
 using System;
+using System.Diagnostics;
 using System.IO;
 using System.Linq;
 using AssemblyCSharp;
@@ -142,6 +143,13 @@ public class GameTests
 		Play("wait 0.1");
 		Assert.Equal("LEVEL2", Application.loadedLevelName);
 		Assert.Equal(200, Leveltarget.mee.Levelscore);
+
+		// Levelplay with no level tapped yet, in a new process as the game starts: level 1.
+		var host = Process.Start(new ProcessStartInfo("dotnet", typeof(Game).Assembly.Location) { RedirectStandardInput = true, RedirectStandardOutput = true });
+		host.StandardInput.Write("wait 4\ntap Play\nwait 2\ntap Levelplay\nwait 3\ntap Select\nwait 0.1\narrive\nwait 0.1\n");
+		host.StandardInput.Close();
+		Assert.Contains("Game services: achievements checked", host.StandardOutput.ReadToEnd());
+		host.WaitForExit();
 	}
 
 	[Fact]
