@@ -30,10 +30,10 @@ public class Levelcomplete : MonoBehaviour
 		
 		foreach (Transform child in Levelgroup)
 		{			
-            // The inset below reads ydashval and zval, so buttoncalculations must run first for
-            // each child, against a 1280x720 reference.
+            // The inset below reads widthdivisor and heightdivisor, so buttoncalculations must run
+            // first for each child, against a 1280x720 reference.
             Guitexscale.buttoncalculations(child.guiTexture.pixelInset.width, child.guiTexture.pixelInset.height, 1280f, 720f);			
-			child.guiTexture.pixelInset = new Rect(0, 0, Screen.width/Guitexscale.ydashval , Screen.width/Guitexscale.zval);
+			child.guiTexture.pixelInset = new Rect(0, 0, Screen.width/Guitexscale.widthdivisor , Screen.width/Guitexscale.heightdivisor);
 		}
 		
 		iTween.FadeTo(GameObject.Find("Bg").gameObject, iTween.Hash("alpha", 0.5, "time", 0.1f,"delay", 0.1,"easetype",  "easeInExpo"));

@@ -30,7 +30,7 @@ public class Levelfail : MonoBehaviour
 			
 			Guitexscale.buttoncalculations(child.guiTexture.pixelInset.width,child.guiTexture.pixelInset.height, 1280f, 720f);
 			
-			child.guiTexture.pixelInset = new Rect(0, 0, Screen.width/Guitexscale.ydashval , Screen.width/Guitexscale.zval);	
+			child.guiTexture.pixelInset = new Rect(0, 0, Screen.width/Guitexscale.widthdivisor , Screen.width/Guitexscale.heightdivisor);	
 		}
 		
 

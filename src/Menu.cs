@@ -404,13 +404,13 @@ public class Menu : MonoBehaviour {
 			
 			float x=menuguitexture.guiTexture.pixelInset.width;
 			float y=menuguitexture.guiTexture.pixelInset.height;
-			// This call sets Guitexscale.ydashval and zval, which the next line reads, so it must
-			// come first.
+			// This call sets Guitexscale.widthdivisor and heightdivisor, which the next line reads, so
+			// it must come first.
 			Guitexscale.buttoncalculations(x,y,1280,720);
 			
 			// Width and height are both derived from Screen.width, so the shape does not depend on
 			// screen height. The inset is also reset to the origin.
-			menuguitexture.guiTexture.pixelInset = new Rect(0,0, Screen.width/(Guitexscale.ydashval),Screen.width/(Guitexscale.zval));
+			menuguitexture.guiTexture.pixelInset = new Rect(0,0, Screen.width/(Guitexscale.widthdivisor),Screen.width/(Guitexscale.heightdivisor));
 			
 		}
 		foreach(Transform Settingsguitexture in Settingsgroup){
@@ -418,7 +418,7 @@ public class Menu : MonoBehaviour {
 			float x=Settingsguitexture.guiTexture.pixelInset.width;
 			float y=Settingsguitexture.guiTexture.pixelInset.height;
 			Guitexscale.buttoncalculations(x,y,1280,720);
-			Settingsguitexture.guiTexture.pixelInset = new Rect(0,0, Screen.width/(Guitexscale.ydashval),Screen.width/(Guitexscale.zval));
+			Settingsguitexture.guiTexture.pixelInset = new Rect(0,0, Screen.width/(Guitexscale.widthdivisor),Screen.width/(Guitexscale.heightdivisor));
 			
 		}
 		foreach(Transform Levelguitexture in Levelgroup){
@@ -426,7 +426,7 @@ public class Menu : MonoBehaviour {
 			float x=Levelguitexture.guiTexture.pixelInset.width;
 			float y=Levelguitexture.guiTexture.pixelInset.height;
 			Guitexscale.buttoncalculations(x,y,1280,720);
-			Levelguitexture.guiTexture.pixelInset = new Rect(0,0, Screen.width/(Guitexscale.ydashval),Screen.width/(Guitexscale.zval));
+			Levelguitexture.guiTexture.pixelInset = new Rect(0,0, Screen.width/(Guitexscale.widthdivisor),Screen.width/(Guitexscale.heightdivisor));
 			
 		}
 		foreach(Transform Upgradeguitexture in Upgradegroup){
@@ -434,7 +434,7 @@ public class Menu : MonoBehaviour {
 			float x=Upgradeguitexture.guiTexture.pixelInset.width;
 			float y=Upgradeguitexture.guiTexture.pixelInset.height;
 			Guitexscale.buttoncalculations(x,y,1280,720);
-			Upgradeguitexture.guiTexture.pixelInset = new Rect(0,0, Screen.width/(Guitexscale.ydashval),Screen.width/(Guitexscale.zval));
+			Upgradeguitexture.guiTexture.pixelInset = new Rect(0,0, Screen.width/(Guitexscale.widthdivisor),Screen.width/(Guitexscale.heightdivisor));
 			
 		}
 		foreach(Transform Levelsparentguitexture in Levelsparent){
@@ -442,7 +442,7 @@ public class Menu : MonoBehaviour {
 			float x=Levelsparentguitexture.guiTexture.pixelInset.width;
 			float y=Levelsparentguitexture.guiTexture.pixelInset.height;
 			Guitexscale.buttoncalculations(x,y,1280,720);
-			Levelsparentguitexture.guiTexture.pixelInset = new Rect(0,0, Screen.width/(Guitexscale.ydashval),Screen.width/(Guitexscale.zval));
+			Levelsparentguitexture.guiTexture.pixelInset = new Rect(0,0, Screen.width/(Guitexscale.widthdivisor),Screen.width/(Guitexscale.heightdivisor));
 			
 		}
 		foreach(Transform Storeguitexture in Storegroup){
@@ -450,7 +450,7 @@ public class Menu : MonoBehaviour {
 			float x=Storeguitexture.guiTexture.pixelInset.width;
 			float y=Storeguitexture.guiTexture.pixelInset.height;
 			Guitexscale.buttoncalculations(x,y,1280,720);
-			Storeguitexture.guiTexture.pixelInset = new Rect(0,0, Screen.width/(Guitexscale.ydashval),Screen.width/(Guitexscale.zval));
+			Storeguitexture.guiTexture.pixelInset = new Rect(0,0, Screen.width/(Guitexscale.widthdivisor),Screen.width/(Guitexscale.heightdivisor));
 			
 		}
 	}
