@@ -1,7 +1,7 @@
 using UnityEngine;
 
 /// <summary>
-/// Level page, on Levelgroup: slides the group on screen and fades back in what Menu.Fadein hid,
+/// Level page, on Levelgroup: slides the group on screen and fades back in what Menu.Fadeout hid,
 /// or slides it below the screen.
 /// </summary>
 public class Levels : MonoBehaviour {

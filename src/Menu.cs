@@ -89,7 +89,7 @@ public class Menu : MonoBehaviour {
 			Invoke("LevelComAd",0.64f);
 		}
 		// Hides the level and upgrade elements at startup.
-		Fadein();
+		Fadeout();
 		Cash.guiText.text=string.Empty+PlayerPrefs.GetInt(gameEnum.Money);
 		IntegerAdsManager.Instance.ShowPopupAd(GameState.MENU);
 		IntegerAdsManager.Instance.ShowAd(GameState.MENU);
@@ -342,7 +342,7 @@ public class Menu : MonoBehaviour {
 		iTween.MoveTo(Cash,iTween.Hash("y",1.5,"time",0.25f,"delay",1,"easetype","easeInExpo"));
 	}
 
-	void Fadein(){
+	void Fadeout(){
 		iTween.FadeTo(GameObject.Find ("Levelplay"),iTween.Hash("alpha",0,"time",0.1f,"delay",0.25,"easetype","easeOutExpo"));
 		iTween.FadeTo(GameObject.Find ("Level1"),iTween.Hash("alpha",0,"time",0.1f,"delay",0.1f,"easetype","easeOutExpo"));
 		

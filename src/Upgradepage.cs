@@ -1,7 +1,7 @@
 using UnityEngine;
 
 /// <summary>
-/// Train page, on Upgradegroup: slides the group on screen, fades back in what Menu.Fadein hid and
+/// Train page, on Upgradegroup: slides the group on screen, fades back in what Menu.Fadeout hid and
 /// brings Money and Cash along, or takes them all away.
 /// </summary>
 public class Upgradepage : MonoBehaviour {
