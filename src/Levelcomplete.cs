@@ -70,22 +70,22 @@ public class Levelcomplete : MonoBehaviour
 					
 				
 			}
-			float ScoreMultiplier =0;
+			float Earnedscore =0;
 			// Finishing after more than half of Timeseconds earns 2.5x, otherwise 2x. A score of
 			// 100 gives 250 or 200.
 			if( Leveltarget.mee.Finishedtime > Leveltarget.mee.Timeseconds/2)
 			{
-				ScoreMultiplier = Leveltarget.mee.Levelscore*2.5f;			
+				Earnedscore = Leveltarget.mee.Levelscore*2.5f;			
 			}
 			else	
 			{
-				ScoreMultiplier = Leveltarget.mee.Levelscore*2;
+				Earnedscore = Leveltarget.mee.Levelscore*2;
 			}
 			
-			Totalscore.guiText.text = ""+ScoreMultiplier;
+			Totalscore.guiText.text = ""+Earnedscore;
 			
 			// The cast truncates, so 101 × 2.5 = 252.5 adds 252 to Money.
-			PlayerPrefs.SetInt(gameEnum.Money, PlayerPrefs.GetInt(gameEnum.Money) + (int)ScoreMultiplier );		
+			PlayerPrefs.SetInt(gameEnum.Money, PlayerPrefs.GetInt(gameEnum.Money) + (int)Earnedscore );		
 			
 					
         GSConfig.checkAchievments();
