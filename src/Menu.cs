@@ -81,8 +81,7 @@ public class Menu : MonoBehaviour {
 			Upgradepage.mee.Upgradeup();
 			// Moves on to the level after the one just played. For example, currentlevel 3 gives
 			// Levelnumber 4.
-			int levelno=Leveltarget.currentlevel+1;
-			Levelnumber=levelno;
+			Levelnumber=Leveltarget.currentlevel+1;
 			// Cleared so the next load of this scene plays the normal intro.
 			islevelcomplete=false;
 			print("4");
